@@ -20,7 +20,7 @@ namespace TrainCAD
 
         private void bAcceso_Click(object sender, EventArgs e)
         {
-            Class1.inicioSesionTrainCAD(this.tBUsuario.Text, this.tBClave.Text);
+            PluginEntry.inicioSesionTrainCAD(this.tBUsuario.Text, this.tBClave.Text);
         }
 
         private void bCancelar_Click(object sender, EventArgs e)

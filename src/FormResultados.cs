@@ -159,7 +159,7 @@ namespace TrainCAD
                 }
                 // Regen
                 Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor.Regen();
-                Class1.ps.Visible = true;
+                PluginEntry.MainPalette.Visible = true;
                 Close();
             }
         }
@@ -221,7 +221,7 @@ namespace TrainCAD
 
                 // Regen
                 Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor.Regen();
-                Class1.ps.Visible = true;
+                PluginEntry.MainPalette.Visible = true;
                 int index = combo.SelectedIndex;
                 combo.SelectedIndex = -1;
                 combo.SelectedIndex = index;

@@ -97,7 +97,10 @@ namespace TrainCAD
                 Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor.Regen();
 
                 if (MainPalette == null)
+                {
                     MainPalette = new Autodesk.AutoCAD.Windows.PaletteSet("TrainCAD");
+                    MainPalette.PaletteActivated += new Autodesk.AutoCAD.Windows.PaletteActivatedEventHandler(MyPaletteSet_PaletteActivated);
+                }
                 MainPalette.KeepFocus = true;
 
                 MainPalette.Visible = true;
@@ -124,9 +127,9 @@ namespace TrainCAD
         }
 
 
-        private void MyPaletteSet_PaletteActivated(object sender, Autodesk.AutoCAD.Windows.PaletteActivatedEventArgs e)
+        private static void MyPaletteSet_PaletteActivated(object sender, Autodesk.AutoCAD.Windows.PaletteActivatedEventArgs e)
         {
-            if (e!=null) if(e.Activated!=null) if(e.Activated.Name=="Personal")
+            if (e!=null) if(e.Activated!=null) if(e.Activated.Name=="Profiling")
                 {                    
                     UCPersonal.refresco=true;
                 }

@@ -112,11 +112,11 @@ namespace TrainCAD
 
                 if (abiertos < 1)
                 {
-                    ((Window)Class1.ps).Visible = false;
+                    ((Window)PluginEntry.MainPalette).Visible = false;
 
-                    Class1.ps.Remove(2);
-                    Class1.ps.Remove(1);
-                    Class1.ps.Remove(0);
+                    PluginEntry.MainPalette.Remove(2);
+                    PluginEntry.MainPalette.Remove(1);
+                    PluginEntry.MainPalette.Remove(0);
 
                     foreach (Document doc in AutoCAD)
                     {
@@ -138,7 +138,7 @@ namespace TrainCAD
                         }
                     }
 
-                    Class1.estado = 0;
+                    PluginEntry.estado = 0;
                 }
                 
                 
