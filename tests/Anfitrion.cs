@@ -86,7 +86,12 @@ static class Anfitrion
         return raiz.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Todos(c)));
     }
 
-    public static void Pulsa(Button boton) { Lanza(() => boton.PerformClick()); }
+    /// <summary>Clicks once the button can take the click, as a user would.</summary>
+    public static void Pulsa(Button boton)
+    {
+        Espera(() => En(() => boton.CanSelect));
+        Lanza(() => boton.PerformClick());
+    }
 
     public static Form Paleta { get { return Formulario(f => f.Text == "TrainCAD"); } }
 
