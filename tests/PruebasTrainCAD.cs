@@ -246,6 +246,7 @@ public class PruebasResolutor
     {
         Sale();
         Entra("alumno1", "clave1");
+        Document otro = En(() => Core.Application.DocumentManager.MdiActiveDocument);
         Document dibujo = Abre(0, 0);
         Dibuja("0,0", "10,0", "10,10", "0,10", "0,0");
         FormResultados resultados = Corrige();
@@ -258,12 +259,20 @@ public class PruebasResolutor
         Assert.False(En(() => PluginEntry.MainPalette.Visible));
 
         string antes = Resumen("alumno1");
+        En(() => otro.CloseAndDiscard());
+        Comando("LINE");
+        int marca = Marca();
+        En(() => Control<Button>(resultados, "bSalir").PerformClick());
+        Assert.Equal("Debes cancelar primero el comando activo en " + Path.GetFileNameWithoutExtension(dibujo.Name) + Environment.NewLine, Desde(marca));
+        Assert.Equal(antes, Resumen("alumno1"));
+
+        Comando("");
         Pulsa(Control<Button>(resultados, "bSalir"));
         Espera(() => !En(() => resultados.Visible));
         Assert.NotEqual(antes, Resumen("alumno1"));
         Assert.Equal(10, new TrainCAD.es.brivibex.drabeto1.ConectaPHP3().DescargaMateria("Dibujo Técnico I", "alumno1")[0].Nota);
         Assert.Equal("10", En(() => Convert.ToString(Control<DataGridView>(Paleta, "dGVEjercicios").Rows[0].Cells[1].Value)));
-        Assert.DoesNotContain(dibujo, En(() => Core.Application.DocumentManager.Cast<Document>().ToArray()));
+        Assert.Equal(new[] { "Drawing" }, En(() => Core.Application.DocumentManager.Cast<Document>().Select(d => d.Name.Substring(0, 7)).ToArray()));
         Assert.True(En(() => PluginEntry.MainPalette.Visible));
     }
 
@@ -297,6 +306,12 @@ public class PruebasResolutor
         Assert.False(CapaApagada(dibujo, "0"));
         Assert.Equal(3, EnCapa(dibujo, "0"));
         Assert.True(En(() => PluginEntry.MainPalette.Visible));
+
+        En(() => Core.Application.DocumentManager.MdiActiveDocument = otro);
+        marca = Marca();
+        En(() => Control<Button>(Paleta, "bResolutorOpcionesCorregir").PerformClick());
+        Assert.Equal("Este archivo no es un ejercicio." + Environment.NewLine, Desde(marca));
+        Assert.Null(Formulario(f => f is FormResultados));
     }
 }
 
