@@ -33,13 +33,11 @@ namespace Autodesk.AutoCAD.ApplicationServices
     {
         internal bool vetado;
 
-        internal DocumentLockModeChangedEventArgs(Document documento, string comando)
+        internal DocumentLockModeChangedEventArgs(string comando)
         {
-            Document = documento;
             GlobalCommandName = comando;
         }
 
-        public Document Document { get; private set; }
         public string GlobalCommandName { get; private set; }
 
         public void Veto()
@@ -169,7 +167,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         /// </summary>
         internal bool Vetado(string comando)
         {
-            DocumentLockModeChangedEventArgs e = new DocumentLockModeChangedEventArgs(activo, comando);
+            DocumentLockModeChangedEventArgs e = new DocumentLockModeChangedEventArgs(comando);
             if (DocumentLockModeChanged != null) DocumentLockModeChanged(this, e);
             return e.vetado;
         }

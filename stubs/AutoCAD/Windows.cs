@@ -13,18 +13,13 @@ namespace Autodesk.AutoCAD.Windows
     public enum PaletteSetStyles
     {
         ShowPropertiesMenu = 2,
-        ShowAutoHideButton = 4,
-        ShowCloseButton = 8
+        ShowAutoHideButton = 4
     }
 
     [Flags]
     public enum DockSides
     {
-        None = 0,
-        Left = 0x1000,
-        Right = 0x2000,
-        Top = 0x4000,
-        Bottom = 0x8000
+        None = 0
     }
 
     public class Palette
@@ -39,14 +34,12 @@ namespace Autodesk.AutoCAD.Windows
 
     public class PaletteActivatedEventArgs : EventArgs
     {
-        internal PaletteActivatedEventArgs(Palette activated, Palette deactivated)
+        internal PaletteActivatedEventArgs(Palette activated)
         {
             Activated = activated;
-            Deactivated = deactivated;
         }
 
         public Palette Activated { get; private set; }
-        public Palette Deactivated { get; private set; }
     }
 
     public delegate void PaletteActivatedEventHandler(object sender, PaletteActivatedEventArgs e);
@@ -75,7 +68,6 @@ namespace Autodesk.AutoCAD.Windows
     public class PaletteSet : Window
     {
         private readonly TabControl pestanas = new TabControl();
-        private Palette anterior;
 
         public event PaletteActivatedEventHandler PaletteActivated;
 
@@ -129,8 +121,7 @@ namespace Autodesk.AutoCAD.Windows
         private void Pestanas_SelectedIndexChanged(object sender, EventArgs e)
         {
             Palette activada = pestanas.SelectedTab == null ? null : (Palette)pestanas.SelectedTab.Tag;
-            if (PaletteActivated != null && activada != null) PaletteActivated(this, new PaletteActivatedEventArgs(activada, anterior));
-            anterior = activada;
+            if (PaletteActivated != null && activada != null) PaletteActivated(this, new PaletteActivatedEventArgs(activada));
         }
     }
 }
