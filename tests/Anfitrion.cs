@@ -128,7 +128,7 @@ static class Anfitrion
         Espera(() => PluginEntry.estado == 1 && PluginEntry.usuarioValidado == usuario && Paleta != null);
     }
 
-    /// <summary>Logout from the Profiling tab, then one empty drawing open.</summary>
+    /// <summary>Logout from the Profiling tab, then NEW where no drawing is left.</summary>
     public static void Sale()
     {
         En(() => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is FormResultados).ToArray()) f.Close(); });
@@ -141,7 +141,7 @@ static class Anfitrion
             Responde("Yes");
             Espera(() => PluginEntry.estado == 0);
         }
-        En(() => { if (Core.Application.DocumentManager.Count == 0) Core.Application.DocumentManager.Add("acad.dwt"); });
+        if (En(() => Core.Application.DocumentManager.Count) == 0) Comando("NEW");
     }
 
     public static string Peticion(string url, string datos)

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -160,7 +161,7 @@ public class PruebasPersonal
     }
 
     [Fact]
-    public void Salir_ConUnComandoEnCurso_SoloAvisa_YSinElCierraTodo()
+    public void Salir_ConUnComandoEnCurso_SoloAvisa_YSinElCierraTodo_HastaNEW()
     {
         Sale();
         Entra("alumno1", "clave1");
@@ -186,10 +187,18 @@ public class PruebasPersonal
         Assert.Equal(0, En(() => Core.Application.DocumentManager.Count));
         Assert.Contains("LINE\t0\t256\t0\t0\t0\t5\t5\t0", File.ReadAllText(dibujo.Name));
 
-        En(() => Core.Application.DocumentManager.Add("acad.dwt"));
         marca = Marca();
+        Comando("TRAINCAD");
+        Assert.Equal("No drawing is open: type NEW.", Desde(marca).Trim());
+        Comando("NEW");
+        Assert.Equal(1, En(() => Core.Application.DocumentManager.Count));
         Comando("OPEN");
         Assert.DoesNotContain("vetoed", Desde(marca));
+
+        Entra("alumno1", "clave1");
+        marca = Marca();
+        Comando("OPEN");
+        Assert.Contains("*Command OPEN vetoed*", Desde(marca));
     }
 }
 
@@ -220,6 +229,20 @@ public class PruebasResolutor
         Form paleta = Paleta;
         En(() => Control<Button>(paleta, "bResolutorOpcionesCorregir").PerformClick());
         return (FormResultados)EsperaFormulario(f => f is FormResultados);
+    }
+
+    /// <summary>Whether a label's text shows: a pixel of it differs from its corner.</summary>
+    private static bool Pintada(Label etiqueta)
+    {
+        return En(() =>
+        {
+            using (Bitmap imagen = new Bitmap(etiqueta.Width, etiqueta.Height))
+            {
+                etiqueta.DrawToBitmap(imagen, new Rectangle(Point.Empty, imagen.Size));
+                Color fondo = imagen.GetPixel(0, 0);
+                return Enumerable.Range(0, imagen.Width * imagen.Height).Any(i => imagen.GetPixel(i % imagen.Width, i / imagen.Width) != fondo);
+            }
+        });
     }
 
     private static int EnCapa(Document dibujo, string capa)
@@ -287,6 +310,7 @@ public class PruebasResolutor
 
         Assert.Equal("5", En(() => Control<Label>(resultados, "lNota").Text));
         Assert.Equal(new[] { "2", "1", "1" }, En(() => new[] { "lnumAciertos", "lnumErrores", "lnumFaltas" }.Select(l => Control<Label>(resultados, l).Text).ToArray()));
+        Assert.All(new[] { "lnumAciertos", "lnumErrores", "lnumFaltas" }, l => Assert.True(Pintada(Control<Label>(resultados, l)), l + " is not drawn"));
         Assert.Equal("IMPROVE SCORE", En(() => Control<Button>(resultados, "bReintentar").Text));
         Assert.Equal(2, EnCapa(dibujo, "ACIERTOS"));
         Assert.Equal(1, EnCapa(dibujo, "ERRORES"));

@@ -3,8 +3,8 @@
  * on its command line, opens with one empty drawing and has a command line. A typed command first
  * raises DocumentLockModeChanged (and stops there if a handler vetoes it), then runs a
  * [CommandMethod] of a loaded plug-in, matched without regard to case, or LINE, which asks for
- * points "x,y" until an empty answer. The drawing is shown as plain lines, layers that are off
- * left out.
+ * points "x,y" until an empty answer, or NEW, which opens a new empty drawing. While no drawing is
+ * open, only NEW is taken. The drawing is shown as plain lines, layers that are off left out.
  */
 using System;
 using System.Collections.Generic;
@@ -105,8 +105,13 @@ namespace Autodesk.AutoCAD
             }
             if (texto == "") return;
             string nombre = texto.ToUpperInvariant();
+            if (doc == null && nombre != "NEW")
+            {
+                Nucleo.Escribe("No drawing is open: type NEW.");
+                return;
+            }
             Nucleo.Escribe("Command: " + nombre);
-            if (Nucleo.DocumentManager.Vetado(nombre))
+            if (doc != null && Nucleo.DocumentManager.Vetado(nombre))
             {
                 Nucleo.Escribe("*Command " + nombre + " vetoed*");
                 return;
@@ -123,7 +128,9 @@ namespace Autodesk.AutoCAD
                     Nucleo.Escribe("Exception: " + ex.InnerException.Message);
                 }
             }
-            else if (nombre == "LINE" && doc != null)
+            else if (nombre == "NEW")
+                Nucleo.DocumentManager.Add("acad.dwt");
+            else if (nombre == "LINE")
             {
                 doc.CommandInProgress = "LINE";
                 doc.puntoLinea = null;
@@ -166,6 +173,7 @@ namespace Autodesk.AutoCAD
             string texto = linea.Text;
             linea.Text = "";
             Comando(texto);
+            if (ContainsFocus) linea.Focus();
         }
 
         private void EnHilo(Action accion)
