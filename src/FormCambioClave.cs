@@ -74,8 +74,17 @@ namespace TrainCAD
                     client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
 
                     // UploadString posts synchronously and blocks the UI. A network or HTTP error
-                    // raises a WebException, which this handler does not catch.
-                    var response = client.UploadString(uri, data);
+                    // raises a WebException: its alert is shown and the form stays open.
+                    string response;
+                    try
+                    {
+                        response = client.UploadString(uri, data);
+                    }
+                    catch (WebException ex)
+                    {
+                        AcadApp.Core.Application.ShowAlertDialog("Error:\n" + ex.Message);
+                        return;
+                    }
                     // Any reply other than "-1" or "1" shows nothing and leaves the form open.
                     if (response == "-1")
                         AcadApp.Core.Application.ShowAlertDialog("La clave anterior no es correcta.");

@@ -57,16 +57,25 @@ namespace TrainCAD
             es.brivibex.drabeto1.ConectaPHP3 b1 = new es.brivibex.drabeto1.ConectaPHP3();
             listaMaterias = new List<string>();
             listaEjerciciosMaterias = new List<es.brivibex.drabeto1.MyArchivosEjer[]>();
-            // Subjects arrive as one semicolon-separated string. "A;B" gives two names. An empty
-            // reply, or a trailing ';', yields an empty name that is still added and requested.
-            string materiasUsuario=b1.listamaterias(usuario);
-            string[] listmaterias = materiasUsuario.Split(';');
-            foreach (string nombremateria in listmaterias)
+            // Subjects arrive as one semicolon-separated string. "A;B" gives two names; an empty
+            // reply, or a trailing ';', adds no empty name.
+            try
             {
-                listaMaterias.Add(nombremateria);
-                es.brivibex.drabeto1.MyArchivosEjer[] ejerciciosmateria = b1.DescargaMateria(nombremateria, usuario);                                                                
-                listaEjerciciosMaterias.Add(ejerciciosmateria);
-            }               
+                string materiasUsuario=b1.listamaterias(usuario);
+                string[] listmaterias = materiasUsuario.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string nombremateria in listmaterias)
+                {
+                    listaMaterias.Add(nombremateria);
+                    es.brivibex.drabeto1.MyArchivosEjer[] ejerciciosmateria = b1.DescargaMateria(nombremateria, usuario);                                                                
+                    listaEjerciciosMaterias.Add(ejerciciosmateria);
+                }               
+            }
+            catch (Exception ex)
+            {
+                // Abort tells inicioSesionTrainCAD that the data is missing.
+                AcadApp.Core.Application.ShowAlertDialog("Error:\n" + ex.Message);
+                DialogResult = DialogResult.Abort;
+            }
 
             // Closing the form ends the modal loop in inicioSesionTrainCAD.
             Close();

@@ -195,7 +195,17 @@ namespace TrainCAD
                 int nej = numEjer + 1;
 
                 TrainCAD.es.brivibex.drabeto2.ConectaPHP4 bd = new TrainCAD.es.brivibex.drabeto2.ConectaPHP4();
-                int resultado = bd.cargoResultados(id, nombremateria, nej.ToString(), tiempo.ToString(), lNota.Text);
+                int resultado;
+                try
+                {
+                    resultado = bd.cargoResultados(id, nombremateria, nej.ToString(), tiempo.ToString(), lNota.Text);
+                }
+                catch (Exception ex)
+                {
+                    // The result is not sent: the form stays open, so EXIT can send it again.
+                    Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog("Error:\n" + ex.Message);
+                    return;
+                }
 
                 UCResolutor.ActualizaResultado(materia, numEjer, notaAlumno);
 
@@ -211,7 +221,7 @@ namespace TrainCAD
 
                 string sp = materia.ToString() + "X" + numEjer.ToString() + "X" + nombrefichero.ToString();
 
-                foreach (Autodesk.AutoCAD.ApplicationServices.Document doc in acDocMgr)
+                foreach (Autodesk.AutoCAD.ApplicationServices.Document doc in acDocMgr.Cast<Autodesk.AutoCAD.ApplicationServices.Document>().ToArray())
                 {
                     string fileName = System.IO.Path.GetFileNameWithoutExtension(doc.Name);
                     string[] split = fileName.Split(new Char[] { 'X' });

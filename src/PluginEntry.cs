@@ -71,7 +71,16 @@ namespace TrainCAD
             ServicePointManager.ServerCertificateValidationCallback =
             new RemoteCertificateValidationCallback(ValidateServerCertificate);
             es.brivibex.drabeto.ConectaPHP b1 = new es.brivibex.drabeto.ConectaPHP();
-            userInfo1 = b1.CompruebaUsuario(userInfo1);
+            try
+            {
+                userInfo1 = b1.CompruebaUsuario(userInfo1);
+            }
+            catch (System.Exception ex)
+            {
+                // The server could not be asked: the dialog stays open for another try.
+                Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog("Error:\n" + ex.Message);
+                return;
+            }
             if (userInfo1.Existe != 1)
             {
                 Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog("Usuario no registrado.");
@@ -82,8 +91,8 @@ namespace TrainCAD
                 frmLogin.Close();
                 FormCarga fCarga = new FormCarga(userInfo1.ID);
                 // Blocks until FormCarga closes itself, so its two lists are filled before the
-                // tabs below read them.
-                Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(fCarga);                
+                // tabs below read them. Abort means they could not be loaded: no login then.
+                if (Autodesk.AutoCAD.ApplicationServices.Application.ShowModalDialog(fCarga) == DialogResult.Abort) return;
 
                 usuarioValidado = userInfo1.ID;
 
@@ -102,6 +111,8 @@ namespace TrainCAD
                     MainPalette.PaletteActivated += new Autodesk.AutoCAD.Windows.PaletteActivatedEventHandler(MyPaletteSet_PaletteActivated);
                 }
                 MainPalette.KeepFocus = true;
+                // A login without a logout before it leaves the earlier tabs: they go first.
+                while (MainPalette.Count > 0) MainPalette.Remove(0);
 
                 MainPalette.Visible = true;
                 MainPalette.Style = Autodesk.AutoCAD.Windows.PaletteSetStyles.ShowAutoHideButton |

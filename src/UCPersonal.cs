@@ -9,6 +9,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Windows;
 using System.Windows.Forms;
@@ -76,17 +77,26 @@ namespace TrainCAD
         {
             if (refresco)
             {
+                // Cleared first, so a failure is told once, not at every tick; Refresh data or
+                // the tab's activation asks again.
+                refresco = false;
                 string url = "http://training.example/compcad/getSummary.php";
                 string usuarioForm = "id=" + usuario;
-                using (WebClient wc = new WebClient())
+                try
                 {
-                    wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                    string answerString = wc.UploadString(url, usuarioForm);
-                    DataTable answerDt = (DataTable)JsonConvert.DeserializeObject(answerString, (typeof(DataTable)));
+                    using (WebClient wc = new WebClient())
+                    {
+                        wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                        string answerString = wc.UploadString(url, usuarioForm);
+                        DataTable answerDt = (DataTable)JsonConvert.DeserializeObject(answerString, (typeof(DataTable)));
                     
-                    dGVHistorial.DataSource = answerDt;
+                        dGVHistorial.DataSource = answerDt;
+                    }
                 }
-                refresco = false;
+                catch (System.Exception ex)
+                {
+                    Core.Application.ShowAlertDialog("Error:\n" + ex.Message);
+                }
             }
 
         }
@@ -98,7 +108,8 @@ namespace TrainCAD
                 //Regenerar en cada plano
                 int abiertos = 0;
 
-                Core.Application.DocumentManager.MdiActiveDocument.Editor.Regen();
+                // With no drawing open there is nothing to regenerate.
+                Core.Application.DocumentManager.MdiActiveDocument?.Editor.Regen();
 
                 var AutoCAD = Core.Application.DocumentManager;
                 foreach (Document doc in AutoCAD)
@@ -118,7 +129,8 @@ namespace TrainCAD
                     PluginEntry.MainPalette.Remove(1);
                     PluginEntry.MainPalette.Remove(0);
 
-                    foreach (Document doc in AutoCAD)
+                    // A copy is walked, as each drawing leaves the collection when it closes.
+                    foreach (Document doc in AutoCAD.Cast<Document>().ToArray())
                     {
                         if (doc.IsReadOnly)
                         {
@@ -151,15 +163,22 @@ namespace TrainCAD
             string url = "http://training.example/compcad/getSummary.php";
             string usuarioForm = "id=" + usuario;
             
-            using (WebClient wc = new WebClient())
+            try
             {
-                wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                string answerString = wc.UploadString(url, usuarioForm);
-                DataTable answerDt = (DataTable)JsonConvert.DeserializeObject(answerString, (typeof(DataTable)));
+                using (WebClient wc = new WebClient())
+                {
+                    wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                    string answerString = wc.UploadString(url, usuarioForm);
+                    DataTable answerDt = (DataTable)JsonConvert.DeserializeObject(answerString, (typeof(DataTable)));
 
-                dGVHistorial.DataSource = answerDt;
+                    dGVHistorial.DataSource = answerDt;
                 
 
+                }
+            }
+            catch (System.Exception ex)
+            {
+                Core.Application.ShowAlertDialog("Error:\n" + ex.Message);
             }
         }
 

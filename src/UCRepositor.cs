@@ -20,15 +20,23 @@ namespace TrainCAD
             InitializeComponent();
             string url = "http://training.example/compcad/getDocuments.php";
             string usuarioForm = "";
-            using (WebClient wc = new WebClient())
+            // On a failure the list stays empty and the rest of the palette is still built.
+            try
             {
-                wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                string answerString = wc.UploadString(url, usuarioForm);
-                DataTable answerDt = (DataTable)JsonConvert.DeserializeObject(answerString, (typeof(DataTable)));
-                DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
-                dataGridViewCellStyle1.ForeColor = Color.Blue;
-                dGVDocumentos.DataSource = answerDt;
-                dGVDocumentos.Columns[2].DefaultCellStyle = dataGridViewCellStyle1;
+                using (WebClient wc = new WebClient())
+                {
+                    wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                    string answerString = wc.UploadString(url, usuarioForm);
+                    DataTable answerDt = (DataTable)JsonConvert.DeserializeObject(answerString, (typeof(DataTable)));
+                    DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
+                    dataGridViewCellStyle1.ForeColor = Color.Blue;
+                    dGVDocumentos.DataSource = answerDt;
+                    dGVDocumentos.Columns[2].DefaultCellStyle = dataGridViewCellStyle1;
+                }
+            }
+            catch (Exception ex)
+            {
+                Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog("Error:\n" + ex.Message);
             }
 
 
@@ -50,6 +58,7 @@ namespace TrainCAD
                 {
                     using (var client = new WebClient())
                     {
+                        client.DownloadFileCompleted += (s, ev) => { if (ev.Error != null) Autodesk.AutoCAD.ApplicationServices.Core.Application.ShowAlertDialog("Error:\n" + ev.Error.Message); };
                         client.DownloadFileAsync(new Uri(url), saveFileDialog.FileName);
                     }
                 }

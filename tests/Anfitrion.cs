@@ -144,6 +144,24 @@ static class Anfitrion
         if (En(() => Core.Application.DocumentManager.Count) == 0) Comando("NEW");
     }
 
+    /// <summary>Runs the action while the addresses holding the text find no server ("": none does).</summary>
+    public static void SinServidor(string parte, Action accion)
+    {
+        System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+        System.Net.WebRequest.DefaultWebProxy = new Caido { real = proxy, parte = parte };
+        try { accion(); }
+        finally { System.Net.WebRequest.DefaultWebProxy = proxy; }
+    }
+
+    private class Caido : System.Net.IWebProxy
+    {
+        public System.Net.IWebProxy real;
+        public string parte;
+        public System.Net.ICredentials Credentials { get; set; }
+        public Uri GetProxy(Uri destino) { return destino.AbsoluteUri.Contains(parte) ? new Uri("http://127.0.0.1:1") : real.GetProxy(destino); }
+        public bool IsBypassed(Uri destino) { return false; }
+    }
+
     public static string Peticion(string url, string datos)
     {
         using (System.Net.WebClient wc = new System.Net.WebClient())

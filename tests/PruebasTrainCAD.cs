@@ -32,7 +32,7 @@ public class PruebasArranque
 public class PruebasAcceso
 {
     [Fact]
-    public void Entrar_ConClaveErroneaOSinUsuario_SoloAvisa()
+    public void Entrar_ConClaveErronea_SinUsuario_OSinServidor_SoloAvisa()
     {
         Sale();
         Comando("TRAINCAD");
@@ -48,7 +48,25 @@ public class PruebasAcceso
             Assert.Equal(0, PluginEntry.estado);
             Assert.Null(Paleta);
         }
-        En(() => acceso.Close());
+
+        Escribe(acceso, "tBUsuario", "alumno1");
+        Escribe(acceso, "tBClave", "clave1");
+        int antes = Marca();
+        SinServidor("", () => En(() => Control<Button>(acceso, "bAcceso").PerformClick()));
+        Assert.StartsWith("Error:", Desde(antes));
+        Assert.True(En(() => acceso.Visible));
+
+        antes = Marca();
+        SinServidor("ConectaPHP3", () =>
+        {
+            Pulsa(Control<Button>(acceso, "bAcceso"));
+            Espera(() => Desde(antes).Contains("Error:"));
+        });
+        Espera(() => Formulario(f => f is FormCarga) == null);
+        Assert.DoesNotContain("Exception", Desde(antes));
+        Assert.DoesNotContain("Carga de información completada", Desde(antes));
+        Assert.Equal(0, PluginEntry.estado);
+        Assert.Null(Paleta);
     }
 
     [Fact]
@@ -116,6 +134,19 @@ public class PruebasPersonal
         En(() => pestanas.SelectedIndex = 2);
         En(() => pestanas.SelectedIndex = 0);
         Espera(() => Intentos(rejilla, "Diseño Asistido") == antes + 2);
+
+        int marca = Marca();
+        SinServidor("getSummary", () =>
+        {
+            En(() => pestanas.SelectedIndex = 2);
+            En(() => pestanas.SelectedIndex = 0);
+            Espera(() => Desde(marca).Contains("Error:"));
+            System.Threading.Thread.Sleep(4500);
+            En(() => ((ToolStrip)Paleta.Controls.Find("toolStrip1", true)[0]).Items[0].PerformClick());
+        });
+        Assert.Equal(2, Desde(marca).Split(new[] { "Error:\n" }, StringSplitOptions.None).Length - 1);
+        Assert.DoesNotContain("Exception", Desde(marca));
+        Assert.Equal(antes + 2, Intentos(rejilla, "Diseño Asistido"));
     }
 
     [Fact]
@@ -133,6 +164,12 @@ public class PruebasPersonal
         Escribe(dialogo, "tBconfirmpass", "otra");
         En(() => cambiar.PerformClick());
         Assert.Equal("La nueva clave no coincide en las dos casillas." + Environment.NewLine, Desde(marca));
+
+        marca = Marca();
+        Escribe(dialogo, "tBconfirmpass", "nueva2");
+        SinServidor("", () => En(() => cambiar.PerformClick()));
+        Assert.StartsWith("Error:", Desde(marca));
+        Assert.True(En(() => dialogo.Visible));
 
         marca = Marca();
         Escribe(dialogo, "tBoldpass", "mala");
@@ -199,6 +236,13 @@ public class PruebasPersonal
         marca = Marca();
         Comando("OPEN");
         Assert.Contains("*Command OPEN vetoed*", Desde(marca));
+
+        En(() => { foreach (Document d in Core.Application.DocumentManager.Cast<Document>().ToArray()) d.CloseAndDiscard(); });
+        marca = Marca();
+        Pulsa(Control<Button>(Paleta, "bPersonalOpcionesCerrar"));
+        Responde("Yes");
+        Espera(() => PluginEntry.estado == 0);
+        Assert.DoesNotContain("Exception", Desde(marca));
     }
 }
 
@@ -290,6 +334,12 @@ public class PruebasResolutor
         Assert.Equal(antes, Resumen("alumno1"));
 
         Comando("");
+        marca = Marca();
+        SinServidor("ConectaPHP4", () => En(() => Control<Button>(resultados, "bSalir").PerformClick()));
+        Assert.StartsWith("Error:", Desde(marca));
+        Assert.True(En(() => resultados.Visible));
+        Assert.Equal(antes, Resumen("alumno1"));
+
         Pulsa(Control<Button>(resultados, "bSalir"));
         Espera(() => !En(() => resultados.Visible));
         Assert.NotEqual(antes, Resumen("alumno1"));
@@ -344,6 +394,14 @@ public class PruebasRepositor
     [Fact]
     public void Documentos_SeListan_YElEnlaceDescargaElArchivo()
     {
+        Sale();
+        int marca = Marca();
+        SinServidor("getDocuments", () => Entra("alumno1", "clave1"));
+        Assert.Contains("Error:", Desde(marca));
+        Assert.Equal(0, En(() => Control<DataGridView>(Paleta, "dGVDocumentos").Rows.Count));
+        Assert.Equal(3, En(() => Control<TabControl>(Paleta, t => true).TabCount));
+        Sale();
+
         Entra("alumno1", "clave1");
         DataGridView documentos = Control<DataGridView>(Paleta, "dGVDocumentos");
         Assert.Equal(new[] { "normas_acotacion.txt", "plantilla_A4.dwg" }, En(() => documentos.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[3].Value.ToString()).ToArray()));

@@ -135,11 +135,11 @@ namespace Autodesk.AutoCAD.ApplicationServices
         }
 
         /// <summary>
-        /// Walks a copy, so a drawing can be closed while the collection is enumerated.
+        /// Walks the collection itself: closing a drawing during the walk breaks it.
         /// </summary>
         public IEnumerator GetEnumerator()
         {
-            return documentos.ToArray().GetEnumerator();
+            return documentos.GetEnumerator();
         }
 
         private Document Abre(Document doc)

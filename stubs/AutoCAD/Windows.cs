@@ -94,6 +94,11 @@ namespace Autodesk.AutoCAD.Windows
             set { ventana.MinimumSize = value; }
         }
 
+        public int Count
+        {
+            get { return pestanas.TabPages.Count; }
+        }
+
         public Palette Add(string name, Control control)
         {
             Palette paleta = new Palette(name);
