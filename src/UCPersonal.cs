@@ -111,8 +111,8 @@ namespace TrainCAD
                 // With no drawing open there is nothing to regenerate.
                 Core.Application.DocumentManager.MdiActiveDocument?.Editor.Regen();
 
-                var AutoCAD = Core.Application.DocumentManager;
-                foreach (Document doc in AutoCAD)
+                var acDocMgr = Core.Application.DocumentManager;
+                foreach (Document doc in acDocMgr)
                 {
                     if (doc.CommandInProgress != "")
                     {
@@ -123,14 +123,14 @@ namespace TrainCAD
 
                 if (abiertos < 1)
                 {
-                    ((Window)PluginEntry.MainPalette).Visible = false;
+                    PluginEntry.MainPalette.Visible = false;
 
                     PluginEntry.MainPalette.Remove(2);
                     PluginEntry.MainPalette.Remove(1);
                     PluginEntry.MainPalette.Remove(0);
 
                     // A copy is walked, as each drawing leaves the collection when it closes.
-                    foreach (Document doc in AutoCAD.Cast<Document>().ToArray())
+                    foreach (Document doc in acDocMgr.Cast<Document>().ToArray())
                     {
                         if (doc.IsReadOnly)
                         {
@@ -138,14 +138,12 @@ namespace TrainCAD
                         }
                         else
                         {
-                            if (AutoCAD.MdiActiveDocument != doc)
+                            if (acDocMgr.MdiActiveDocument != doc)
                             {
-                                AutoCAD.MdiActiveDocument = doc;
+                                acDocMgr.MdiActiveDocument = doc;
                             }
 
-                            int aux = Convert.ToInt32(Core.Application.GetSystemVariable("DBMOD"));
-
-                            if (aux == 0) doc.CloseAndDiscard();
+                            if (Convert.ToInt32(Core.Application.GetSystemVariable("DBMOD")) == 0) doc.CloseAndDiscard();
                             else doc.CloseAndSave(doc.Name);
                         }
                     }
