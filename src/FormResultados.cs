@@ -178,7 +178,6 @@ namespace TrainCAD
             // Detecto cuántos comandos hay activos antes de salir.
             // Solo si no hay ninguno, puedo eliminar todas las pestañas.
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
-            CredentialCache credenciales = new CredentialCache();
             Autodesk.AutoCAD.ApplicationServices.DocumentCollection acDocMgr = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager;
             int activos = -1;
             foreach (Autodesk.AutoCAD.ApplicationServices.Document doc in acDocMgr)
@@ -195,10 +194,9 @@ namespace TrainCAD
                 int nej = numEjer + 1;
 
                 TrainCAD.es.brivibex.drabeto2.ConectaPHP4 bd = new TrainCAD.es.brivibex.drabeto2.ConectaPHP4();
-                int resultado;
                 try
                 {
-                    resultado = bd.cargoResultados(id, nombremateria, nej.ToString(), tiempo.ToString(), lNota.Text);
+                    bd.cargoResultados(id, nombremateria, nej.ToString(), tiempo.ToString(), lNota.Text);
                 }
                 catch (Exception ex)
                 {
@@ -209,8 +207,6 @@ namespace TrainCAD
 
                 UCResolutor.ActualizaResultado(materia, numEjer, notaAlumno);
 
-                bool act = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.DocumentActivationEnabled;
-
                 if (acDocMgr.Count <= 1)
                 {
                     // Crear un nuevo dibujo
@@ -218,8 +214,6 @@ namespace TrainCAD
                     Autodesk.AutoCAD.ApplicationServices.Document newDoc = acDocMgr.Add(templateName);
                     acDocMgr.MdiActiveDocument = newDoc;
                 }
-
-                string sp = materia.ToString() + "X" + numEjer.ToString() + "X" + nombrefichero.ToString();
 
                 foreach (Autodesk.AutoCAD.ApplicationServices.Document doc in acDocMgr.Cast<Autodesk.AutoCAD.ApplicationServices.Document>().ToArray())
                 {

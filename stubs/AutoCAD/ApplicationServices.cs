@@ -114,8 +114,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
             get { return documentos.Count; }
         }
 
-        public bool DocumentActivationEnabled { get; set; } = true;
-
         /// <summary>
         /// A new empty drawing; the template names no file here.
         /// </summary>
