@@ -54,19 +54,19 @@ namespace TrainCAD
                         new RemoteCertificateValidationCallback(ValidateServerCertificate);
             
 
-            es.brivibex.drabeto1.ConectaPHP3 b1 = new es.brivibex.drabeto1.ConectaPHP3();
+            es.brivibex.drabeto1.ConectaPHP3 servicio = new es.brivibex.drabeto1.ConectaPHP3();
             listaMaterias = new List<string>();
             listaEjerciciosMaterias = new List<es.brivibex.drabeto1.MyArchivosEjer[]>();
             // Subjects arrive as one semicolon-separated string. "A;B" gives two names; an empty
             // reply, or a trailing ';', adds no empty name.
             try
             {
-                string materiasUsuario=b1.listamaterias(usuario);
+                string materiasUsuario=servicio.listamaterias(usuario);
                 string[] listmaterias = materiasUsuario.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string nombremateria in listmaterias)
                 {
                     listaMaterias.Add(nombremateria);
-                    es.brivibex.drabeto1.MyArchivosEjer[] ejerciciosmateria = b1.DescargaMateria(nombremateria, usuario);                                                                
+                    es.brivibex.drabeto1.MyArchivosEjer[] ejerciciosmateria = servicio.DescargaMateria(nombremateria, usuario);                                                                
                     listaEjerciciosMaterias.Add(ejerciciosmateria);
                 }               
             }

@@ -2,7 +2,7 @@
  * Logs a student in, downloads their exercises and builds the training palette. The TrainCAD
  * command shows frmLogin without blocking AutoCAD. inicioSesionTrainCAD checks the credentials
  * with a web service, closes frmLogin and runs FormCarga modally to fetch the data. It then sets
- * estado, hooks vetoLineCommand into document lock changes and fills the palette with profile,
+ * estado, hooks vetoCommands into document lock changes and fills the palette with profile,
  * solving and storage tabs. From that point the listed file, clipboard and insert commands are
  * vetoed.
  */
@@ -33,7 +33,7 @@ namespace TrainCAD
         /// </summary>
         public static string usuarioValidado;
         /// <summary>
-        /// Stays 0 until a login succeeds; vetoLineCommand blocks commands only while it is above
+        /// Stays 0 until a login succeeds; vetoCommands blocks commands only while it is above
         /// 0, and the code here never lowers it.
         /// </summary>
         public static int estado;
@@ -70,10 +70,10 @@ namespace TrainCAD
             // the host, not just this one.
             ServicePointManager.ServerCertificateValidationCallback =
             new RemoteCertificateValidationCallback(ValidateServerCertificate);
-            es.brivibex.drabeto.ConectaPHP b1 = new es.brivibex.drabeto.ConectaPHP();
+            es.brivibex.drabeto.ConectaPHP servicio = new es.brivibex.drabeto.ConectaPHP();
             try
             {
-                userInfo1 = b1.CompruebaUsuario(userInfo1);
+                userInfo1 = servicio.CompruebaUsuario(userInfo1);
             }
             catch (System.Exception ex)
             {
@@ -101,7 +101,7 @@ namespace TrainCAD
                 estado = 1;
                 DocumentCollection acDocMgr = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager;
 
-                acDocMgr.DocumentLockModeChanged += new DocumentLockModeChangedEventHandler(vetoLineCommand);
+                acDocMgr.DocumentLockModeChanged += new DocumentLockModeChangedEventHandler(vetoCommands);
                 // Regenerates the active drawing; this needs an open document.
                 Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor.Regen();
 
@@ -151,7 +151,7 @@ namespace TrainCAD
         /// command name, so the check works in any AutoCAD language. The comparison is exact and
         /// case-sensitive, and Veto stops the command before it runs.
         /// </summary>
-        public static void vetoLineCommand(object sender, DocumentLockModeChangedEventArgs e)
+        public static void vetoCommands(object sender, DocumentLockModeChangedEventArgs e)
         {
             if (estado > 0)                
             if (e.GlobalCommandName ==  "OPEN"
