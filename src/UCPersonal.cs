@@ -80,23 +80,8 @@ namespace TrainCAD
                 // Cleared first, so a failure is told once, not at every tick; Refresh data or
                 // the tab's activation asks again.
                 refresco = false;
-                string url = "http://training.example/compcad/getSummary.php";
-                string usuarioForm = "id=" + usuario;
-                try
-                {
-                    using (WebClient wc = new WebClient())
-                    {
-                        wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                        string answerString = wc.UploadString(url, usuarioForm);
-                        DataTable answerDt = (DataTable)JsonConvert.DeserializeObject(answerString, (typeof(DataTable)));
-                    
-                        dGVHistorial.DataSource = answerDt;
-                    }
-                }
-                catch (System.Exception ex)
-                {
-                    Core.Application.ShowAlertDialog("Error:\n" + ex.Message);
-                }
+                // Refresh data does the request, and tells a failure.
+                toolStripButton1_Click(sender, e);
             }
 
         }
